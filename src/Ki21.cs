@@ -79,11 +79,11 @@ bool _mushi;
 
             case 1:
                 SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("SE14");
-                // Only the local flag is cleared for the nest, and Item21[1] is left as it was, so
-                // after a reload the nest drops again.
+                // The nest comes first and is saved as dropped, so it drops only once.
                 if(_hatinosu){
                     GameObject.Find("26Hatinosu").GetComponent<Hatinosu26>().Set_ugoki(1);
                     _hatinosu =false;
+                    DateManager.Item21[1] = 0;
                 }
                 else if(_mushi){
                 //虫を出す
