@@ -52,7 +52,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool active = true, kept, asset;
+		internal bool active = true, kept;
 
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }

@@ -79,7 +79,6 @@ namespace UnityEngine
 
 		static void unlist(GameObject go)
 		{
-			go.asset = true;
 			objects.Remove(go);
 			foreach (Transform child in go.transform.children) unlist(child.gameObject);
 		}
