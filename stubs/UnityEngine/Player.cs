@@ -306,7 +306,7 @@ namespace UnityEngine
 			GameObject go = clone(original, null);
 			go.name = original.name + "(Clone)";
 			go.transform.position = position;
-			if (!building) awakeAll();
+			AwakeNew(go);
 			return go;
 		}
 
