@@ -40,7 +40,6 @@ public class MyFunction{
 		string rs = "";
 		bool linecom = false;
 
-		// A negative number's "-" is counted as a digit here.
 		int amari = comma.Length % 3;
 		int hiku = Mathf.FloorToInt(comma.Length / 3);
 		int jj = 0;
@@ -48,7 +47,7 @@ public class MyFunction{
 		if(comma.Length>3){
 			
 			if(amari!=0){
-				rs = comma.Substring(0,amari)+",";
+				rs = comma.Substring(0,amari)+(n<0&&amari==1 ? "" : ",");
 			}
 			
 			do{

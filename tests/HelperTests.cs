@@ -12,6 +12,9 @@ public class HelperTests : Play
 		Assert.Equal("1,000", MyFunction.Comma(1000));
 		Assert.Equal("12,345", MyFunction.Comma(12345));
 		Assert.Equal("1,234,567", MyFunction.Comma(1234567));
+		Assert.Equal("-123", MyFunction.Comma(-123));
+		Assert.Equal("-1,234", MyFunction.Comma(-1234));
+		Assert.Equal("-123,456", MyFunction.Comma(-123456));
 	}
 
 	[Fact]
