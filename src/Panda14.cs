@@ -107,6 +107,7 @@ public class Panda14 : MonoBehaviour {
                 UgokiC = 3;
                 _ugoki = 0;
                 _target = new Vector3(11.65f, _myPosition.y, _myPosition.z);
+                DateManager.CharUgoki[14] = 0;
                 break;
             // ほかの人影の行動を見る_右 カメレオン
             case 4:

@@ -237,6 +237,19 @@ public class StoryTests : Play
 		Assert.Equal(11.65f, X("14Panda"), 2);
 		Assert.True(Get<BoxCollider2D>("14Panda").enabled);
 		Assert.False(game.Get_move());
+		Stage(() => DateManager.CharUgoki[4] = 1);
+		Tap("14Panda");
+		Run("wait 1");
+		Tap("14Panda");
+		Run("wait 8");
+		Assert.Equal(8.86f, X("14Panda"), 1);
+		Tap("14Panda");
+		Run("wait 1");
+		Tap("14Panda");
+		Run("wait 8");
+		Assert.Equal(11.65f, X("14Panda"), 1);
+		Stage();
+		Assert.Equal(11.65f, X("14Panda"), 2);
 	}
 
 	[Fact]
