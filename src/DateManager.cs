@@ -183,7 +183,7 @@ public class DateManager : MonoBehaviour {
 		Item14 = DateSaveLoad.Load_Int ("item14", 4);			//弾痕の部屋（三人称）
 		
 		
-		// HintoOpen and Item9 are neither loaded nor saved, so they keep their in-memory values.
+		Item9 = DateSaveLoad.Load_Int ("item9", 3);				//公民館のテレビ
 		Honou = DateSaveLoad.Load_Int ("honou", 4);			//表彰式典会場
 
 		Yaji = PlayerPrefs.GetInt ("yaji");					//自室で叫ぶ
@@ -191,6 +191,7 @@ public class DateManager : MonoBehaviour {
 		MyHelp = PlayerPrefs.GetInt ("myHelp");					//ヘルプをもう見なくてもよい
 		
 		Hinto = DateSaveLoad.Load_Int ("hinto", HintoMax);		//ヒント
+		HintoOpen = DateSaveLoad.Load_Int ("hintoOpen", HintoMax);	//ヒントの解放状況
 		
 		ReviewCnt = PlayerPrefs.GetInt ("reviewCnt");
 		
@@ -214,6 +215,7 @@ public class DateManager : MonoBehaviour {
 		DateSaveLoad.Save_Int ("item0", Item0);				//家電話
 		PlayerPrefs.SetInt ("item8",Item8);					//公民館放送室
 		DateSaveLoad.Save_Int ("item14", Item14);			//弾痕の部屋（三人称）
+		DateSaveLoad.Save_Int ("item9", Item9);				//公民館のテレビ
 		
 		DateSaveLoad.Save_Int ("honou", Honou);				//表彰式典会場
 
@@ -222,6 +224,7 @@ public class DateManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("myHelp",MyHelp);					//ヘルプをもう見なくてもよい
 		
 		DateSaveLoad.Save_Int ("hinto", Hinto);				//ヒント
+		DateSaveLoad.Save_Int ("hintoOpen", HintoOpen);		//ヒントの解放状況
 		
 		PlayerPrefs.SetInt ("reviewCnt",ReviewCnt);		
 		PlayerPrefs.SetInt ("snd", Snd);					//SEのオンオフ		

@@ -15,8 +15,15 @@ public class SaveTests : Play
 		Game.Boot(save);
 		Assert.Equal(3, DateManager.Item8);
 		DateManager.Item8 = 4;
-		Restart();
+		DateManager.Item9[1] = 2;
+		DateManager.HintoOpen[3] = 1;
+		Run("quit");
+		DateManager.Item9 = new int[3];
+		DateManager.HintoOpen = new int[DateManager.HintoMax];
+		Game.Boot(save);
 		Assert.Equal(4, DateManager.Item8);
+		Assert.Equal(new[] { 0, 2, 0 }, DateManager.Item9);
+		Assert.Equal(1, DateManager.HintoOpen[3]);
 	}
 
 	[Fact]
