@@ -64,8 +64,9 @@ public class Mushi29 : MonoBehaviour {
 				_UgokiSend = 3;
 				_ugoki = 2;
 				break;
-			// Unlike the other insects, this state is not written back to DateManager.
 			case 2: //対象で待機時間
+				// Saves the arrived state so that a reload skips the walk-in.
+				DateManager.CharUgoki[29] = _ugoki;
 				_UgokiSend = 1;
 				_ugoki = 3;
 				_box.enabled = true;
