@@ -8,9 +8,7 @@ public class AndroidExit : MonoBehaviour {
 	
 	//バックキーが押されたら処理
 	void android_Exit(){
-		// GetKey is true on every frame the key is held, so this call repeats while the key is
-		// held.
-		if( Application.platform == RuntimePlatform.Android && Input.GetKey( KeyCode.Escape ))
+		if( Application.platform == RuntimePlatform.Android && Input.GetKeyDown( KeyCode.Escape ))
 		{
 			KoukokuManagaer.Interstitial1(true);
 		}

@@ -94,7 +94,7 @@ namespace UnityEngine
 
 		public static int touchCount { get { return touch.HasValue ? 1 : 0; } }
 		public static Touch GetTouch(int index) { return touch.Value; }
-		public static bool GetKey(KeyCode key) { return Input.key == key; }
+		public static bool GetKeyDown(KeyCode key) { return Input.key == key; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && touch.HasValue && touch.Value.phase == TouchPhase.Began; }
 
 		public static Vector3 mousePosition
