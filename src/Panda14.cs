@@ -338,7 +338,7 @@ public class Panda14 : MonoBehaviour {
             case 19:
                 UgokiH = 0;
                 UgokiC = 4;
-                _huusen[1] = true;
+                _huusen[0] = true;
                 huusenPut();
                 // The character is placed straight at this spot before walking, so it does not
                 // slide in from wherever it was.
@@ -356,7 +356,7 @@ public class Panda14 : MonoBehaviour {
             case 20:
                 UgokiH = 0;
                 UgokiC = 6;
-                _huusen[1] = false;
+                _huusen[0] = false;
                 huusenPut();
                 DateManager.Item14[0] = 0;
                 break;
