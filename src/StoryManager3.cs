@@ -47,7 +47,7 @@ public class StoryManager3 : MonoBehaviour {
 		
 		// Tapping is ignored once the slide has finished, so Next_ugoki cannot be scheduled twice.
 		if( _target != Vector3.zero ){
-			_kuro.transform.localPosition = new Vector3(transform.position.x, -2148f, transform.position.z);
+			_kuro.transform.localPosition = new Vector3(transform.position.x, -2424f, transform.position.z);
 			_target = Vector3.zero;
 			
 			Invoke("Next_ugoki",1f);

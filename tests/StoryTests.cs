@@ -311,7 +311,7 @@ public class StoryTests : Play
 		Assert.Contains("BGM BGM2", Printed());
 		Assert.True(Y("Kuro") < 0);
 		Run("button StoryManager Btn_Tap");
-		Assert.Equal(-2148f, Y("Kuro"));
+		Assert.Equal(-2424f, Y("Kuro"));
 		Run("wait 1.6");
 		Assert.Equal("Endling2", Player.Scene);
 		Assert.Contains("Ad: banner 0 hidden", Printed());
