@@ -69,6 +69,7 @@ public class TapSlide : MonoBehaviour
 				} else if (Input.GetTouch (0).phase == TouchPhase.Ended) {
 					tapEnd ();
 				} else {
+					_tapTimeCnt = _tapTimeCnt + Time.deltaTime;
 				}
 			}
 		}
