@@ -32,7 +32,7 @@ public class Mushi29 : MonoBehaviour {
 	_ugoki = DateManager.CharUgoki[29];
 		switch (_ugoki) {
 			case 2:
-				transform.transform.position = new Vector3(_myPosition.x, -2.84f, _myPosition.z);
+				transform.position = new Vector3(_myPosition.x, -2.84f, _myPosition.z);
 				break;
 			default:
 				break;

@@ -106,19 +106,19 @@ public class Musitori5 : MonoBehaviour
         switch (DateManager.Item5[5])
         {
             case 0:
-                transform.transform.position = new Vector3(13.82f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(13.82f, _myPosition.y, _myPosition.z);
                 break;
             case 1:
-                transform.transform.position = new Vector3(16.41f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(16.41f, _myPosition.y, _myPosition.z);
                 break;
             case 2:
-                transform.transform.position = new Vector3(20.52f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(20.52f, _myPosition.y, _myPosition.z);
                 break;
             case 3:
-                transform.transform.position = new Vector3(28.29f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(28.29f, _myPosition.y, _myPosition.z);
                 break;
             case 4:
-                transform.transform.position = new Vector3(12.7f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(12.7f, _myPosition.y, _myPosition.z);
                 break;
             default:
                 break;

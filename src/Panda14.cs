@@ -41,13 +41,13 @@ public class Panda14 : MonoBehaviour {
         // scene position.
         switch (DateManager.CharUgoki[14]) {
             case 2:
-                transform.transform.position = new Vector3(8.860f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(8.860f, _myPosition.y, _myPosition.z);
                 break;
             case 0:
-                transform.transform.position = new Vector3(11.65f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(11.65f, _myPosition.y, _myPosition.z);
                 break;
             case 18:
-                transform.transform.position = new Vector3(0.13f, _myPosition.y, _myPosition.z);
+                transform.position = new Vector3(0.13f, _myPosition.y, _myPosition.z);
                 break;
             default:
                 break;
