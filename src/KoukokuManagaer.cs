@@ -81,7 +81,7 @@ public class KoukokuManagaer : MonoBehaviour {
 		
 		_btnNull = Instantiate(_btnPre,new Vector3(0,0,0),Quaternion.identity) as GameObject;
 		GameObject GameMain = GameObject.Find("Camera");
-		_btnNull.transform.parent      = GameMain.gameObject.transform; 
+		_btnNull.transform.parent      = GameMain.transform; 
 		_btnNull.transform.localPosition = new Vector3(0f,0f,0f);
 		_btnNull.transform.localScale = new Vector3(2.4f,2.4f,1f);
 	}

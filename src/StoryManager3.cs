@@ -7,8 +7,8 @@ public class StoryManager3 : MonoBehaviour {
 
 	void Awake () {
 		
-		// Needs an object named "Kuro" in the scene, or Awake throws.
-		_kuro = GameObject.Find ("Kuro").gameObject;
+		// Needs an object named "Kuro" in the scene.
+		_kuro = GameObject.Find ("Kuro");
 
 	}
 

@@ -7,7 +7,7 @@ public class StoryManager4 : MonoBehaviour {
 
 	void Awake () {
 		
-		_kuro = GameObject.Find("Kuro").gameObject;
+		_kuro = GameObject.Find("Kuro");
 
 		KoukokuManagaer.Banner0(false);
 

@@ -94,7 +94,7 @@ public class Syoujyo3 : MonoBehaviour {
                 break;
             // 拒否して直後はじめから
             case 5:
-                _panda = GameObject.Find("14Panda").gameObject;
+                _panda = GameObject.Find("14Panda");
                 _singou31 = GameObject.Find("31Singou").GetComponent<Singou31>();
                 UgokiH = 0;
                 UgokiC = 1;
@@ -203,7 +203,7 @@ public class Syoujyo3 : MonoBehaviour {
                 // These lookups happen here because only this run needs them; state 12 and state
                 // 22 depend on them being set first.
                 _panda14 = GameObject.Find("14Panda").GetComponent<Panda14>();
-                _panda = GameObject.Find("14Panda").gameObject;
+                _panda = GameObject.Find("14Panda");
                 _singou31 = GameObject.Find("31Singou").GetComponent<Singou31>();
                 _gameManager.TapNo(this.gameObject);
                 UgokiH = 0;
@@ -259,7 +259,7 @@ public class Syoujyo3 : MonoBehaviour {
     void syabonPut() {
         GameObject _clone = Instantiate(_prefab, new Vector3(0, 0.31f, 0.0f), Quaternion.identity) as GameObject;
         // Parenting to this character makes each bubble rise relative to it.
-        _clone.transform.parent = _putObj.gameObject.transform;
+        _clone.transform.parent = _putObj.transform;
         _clone.transform.localPosition = new Vector3(0, 0.31f, 0.0f);
     }
 

@@ -56,7 +56,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name)
 		{
