@@ -142,7 +142,7 @@ public class DateSaveLoad : MonoBehaviour {
 		for (int i = 0; i < gyo; i++) {
 			for(int cnt = 0; cnt < retu; cnt++){
 				// New int arrays already start at 0, so this loop only restates the default.
-				mydate[i,cnt] = 0;;
+				mydate[i,cnt] = 0;
 			}
 		}
 		return mydate;

@@ -11,9 +11,9 @@ public class MyFunction{
 		foreach(var x in ary){ 				//配列の要素をforeachで呼び出す
 			int n = Random.Range(0, ary.Length); 	//何番の要素を差し替えるかを決定する乱数
 			int m = Random.Range(0, ary.Length); 	//何番の要素と入れ替えるかを決定する乱数
-			int tmep = ary[n]; 			//要素を一時保管しておく。入れ替えが終わったら元に戻す
+			int temp = ary[n]; 			//要素を一時保管しておく。入れ替えが終わったら元に戻す
 			ary[n] = ary[m]; 			//数字の入れ替え
-			ary[m] = tmep; 				//数字の差し替えを終わらせる
+			ary[m] = temp; 				//数字の差し替えを終わらせる
 		}
 		return ary; 					//データを返す
 	}
@@ -24,9 +24,9 @@ public class MyFunction{
 		for(int x = 0; x < ary.Count; x++){ 				//要素の数だけ繰り返す
 			int n = Random.Range(0, ary.Count); 	//何番の要素を差し替えるかを決定する乱数
 			int m =  Random.Range(0, ary.Count); 	//何番の要素と入れ替えるかを決定する乱数
-			int tmep = ary[n]; 			//要素を一時保管しておく。入れ替えが終わったら元に戻す
+			int temp = ary[n]; 			//要素を一時保管しておく。入れ替えが終わったら元に戻す
 			ary[n] = ary[m]; 			//数字の入れ替え
-			ary[m] = tmep; 				//数字の差し替えを終わらせる
+			ary[m] = temp; 				//数字の差し替えを終わらせる
 		}
 		return ary; 					//データを返す
 	}

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class SpriteLayer : MonoBehaviour {
 
-	private Renderer _rendere;
+	private Renderer _renderer;
 
 
 	void Awake () {
 
-		_rendere = this.GetComponent<Renderer> ();
+		_renderer = this.GetComponent<Renderer> ();
 	
 	}
 
@@ -25,6 +25,6 @@ public class SpriteLayer : MonoBehaviour {
 		// A higher y gives a lower sorting order, so lower objects draw in front; y 1.2345 gives
 		// -1234.
 		int order = ((int)(transform.position.y * 1000)) * -1 ;
-		_rendere.sortingOrder = order ;
+		_renderer.sortingOrder = order ;
 	}
 }
